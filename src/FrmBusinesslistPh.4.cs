@@ -2,18 +2,11 @@ using AngleSharp;
 using AngleSharp.Dom;
 using AngleSharp.Html.Dom;
 using AngleSharp.Html.Parser;
-using Mapster;
 using Microsoft.Web.WebView2.Core;
-using Microsoft.Web.WebView2.DevToolsProtocolExtension;
 using Microsoft.Web.WebView2.WinForms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Obsalin.Controls;
-using Obsalin.Regional.Indonesia;
-using Obsalin.Setting;
-using Obsalin.SocialMediaDownloader;
-using Obsalin.Strings;
-using Obsalin.Strings.Upgrade;
 using Sunny.UI;
 using System;
 using System.Collections.Generic;
@@ -21,6 +14,8 @@ using System.Dynamic;
 using System.Linq;
 using System.Threading.Tasks;
 using WebView2.DevTools.Dom;
+using Element = WebView2.DevTools.Dom.Element;
+using HtmlElement = WebView2.DevTools.Dom.HtmlElement;
 
 namespace Obsalin
 

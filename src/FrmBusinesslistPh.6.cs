@@ -50,6 +50,12 @@ namespace Obsalin
             {
                 i = 1;
 
+                if (Session.IsProcessing)
+                {
+                    ApplyIdleState();
+                    return;
+                }
+
                 if (string.IsNullOrEmpty(SaveToList.Text))
                 {
                     ShowWarningDialog(BaseConfig<TranslationTexts>.Current.SelectListBeforeStart);
@@ -62,6 +68,7 @@ namespace Obsalin
 
                 i = 3;
 
+                if (LimitResults.Text == "∞") LimitResults.Text = "999999";
                 Session.Category = Category.Text;
                 Session.TargetLimit = Convert.ToInt32(LimitResults.Text);
 
@@ -79,8 +86,6 @@ namespace Obsalin
                 Log.ClearData();
                 Result.ClearData();
                 Session.Targets.Clear();
-
-                if (LimitResults.Text == "∞") LimitResults.Text = "999999";
 
                 Session.SearchKeyword = "";
 

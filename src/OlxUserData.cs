@@ -157,4 +157,9 @@ namespace Obsalin
             set => _verificationStatus = value;
         }
     }
+
+    public class OlxUser
+    {
+        public OlxUserData data { get; set; }
+    }
 }
