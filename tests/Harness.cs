@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Configuration;
 using System.IO;
 using System.Linq;
@@ -32,16 +33,31 @@ namespace Obsalin.Tests
             if (phsid) store.Settings["PHSID"] = "P1";
             PluginsRestApi.Write(store);
             Exception failure = null;
+            var done = new ManualResetEventSlim();
+            Work.Add(() =>
+            {
+                try { body(); } catch (Exception ex) { failure = ex; }
+                foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+                done.Set();
+            });
+            done.Wait();
+            if (failure != null) throw new Exception(failure.Message, failure);
+        }
+
+        /// <summary>One UI thread for all tests: WinForms on Mono keeps its posting window on the first UI thread.</summary>
+        private static readonly BlockingCollection<Action> Work = StartUiThread();
+
+        private static BlockingCollection<Action> StartUiThread()
+        {
+            var work = new BlockingCollection<Action>();
             var thread = new Thread(() =>
             {
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                try { body(); } catch (Exception ex) { failure = ex; }
-                foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
-            });
+                foreach (var action in work.GetConsumingEnumerable()) action();
+            }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            thread.Join();
-            if (failure != null) throw new Exception(failure.Message, failure);
+            return work;
         }
 
         public static string Sessions => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sessions");
@@ -94,15 +110,28 @@ namespace Obsalin.Tests
         public static void Check(FrmBusinesslistPh form, string listId) =>
             TreeviewHelper.Descendants(Get<Sunny.UI.UIComboTreeView>(form, "SaveToList").Nodes).First(n => n.Name == listId).Checked = true;
 
-        /// <summary>Writes a session that was saved while a run went, holding the given targets.</summary>
-        public static AppSession SaveUnfinished(string id, AppSettings cfg, params string[] companyIds)
+        /// <summary>A session saved while a run went, holding targets for the given company ids and a list to save into.</summary>
+        public static AppSession Unfinished(AppSettings cfg, params string[] companyIds)
         {
             var session = new AppSession("acc", "Businesslist.ph", cfg) { IsProcessing = true };
             foreach (var c in companyIds) session.Targets.Add(new LeadTarget(c, c, Url + "company/" + c, "BusinesslistPh", ""));
             session.ListIds.Add("L1");
             session.Logs.Add(new Log { Message = "saved log" });
-            File.WriteAllText(Path.Combine(Sessions, $"BusinesslistPh_{id}.json"), JsonHelper.Serialize(session));
             return session;
+        }
+
+        public static string SessionFile(string id) => Path.Combine(Sessions, $"BusinesslistPh_{id}.json");
+
+        public static void Save(string id, AppSession session) => File.WriteAllText(SessionFile(id), JsonHelper.Serialize(session));
+
+        /// <summary>Launches over a saved unfinished session and answers the question with Yes or No.</summary>
+        public static AppPlugin Resume(string id, AppSession session, bool yes, FrmMenu menu = null)
+        {
+            Save(id, session);
+            WhenShown<Sunny.UI.UIMessageForm>(d => (yes ? d.BtnOK : d.BtnCancel).PerformClick());
+            var plugin = Launch(menu, id, idle: !yes);
+            if (yes) WaitUntil(() => Get<Button>(plugin.FrmPlugin, "BtnContinue").Visible, "the question");
+            return plugin;
         }
 
         public static AppSettings NoWait() => new AppSettings { IntervalDetailMin = 0, IntervalDetailMax = 0, IntervalNextPageMin = 0, IntervalNextPageMax = 0 };
