@@ -19,7 +19,15 @@ namespace Sunny.UI
     public class UITextBox : TextBox { }
     public class UILabel : Label { }
     public class UILinkLabel : LinkLabel { }
-    public class UIComboBox : ComboBox { }
+    /// <summary>Its text follows the chosen item, and each choice raises TextChanged.</summary>
+    public class UIComboBox : ComboBox
+    {
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            OnTextChanged(e);
+        }
+    }
     public class UICheckBox : CheckBox { }
     public class UITabControl : TabControl { }
     public class UIButton : Button { }
