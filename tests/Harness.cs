@@ -36,7 +36,9 @@ namespace Obsalin.Tests
             var done = new ManualResetEventSlim();
             Work.Add(() =>
             {
+                InDialog = null;
                 try { body(); } catch (Exception ex) { failure = ex; }
+                failure = InDialog ?? failure;
                 foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
                 done.Set();
             });
@@ -81,6 +83,8 @@ namespace Obsalin.Tests
             }
         }
 
+        private static Exception InDialog;
+
         /// <summary>Does the action on the first form of type T that shows from now on (a modal dialog too).</summary>
         public static void WhenShown<T>(Action<T> action) where T : Form
         {
@@ -90,7 +94,8 @@ namespace Obsalin.Tests
                 var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
                 if (form == null) return;
                 timer.Dispose();
-                action(form);
+                try { action(form); }
+                catch (Exception ex) { InDialog = ex; form.Close(); }
             };
             timer.Start();
         }
