@@ -62,6 +62,12 @@ namespace Obsalin.Tests
             return work;
         }
 
+        /// <summary>How many times the site stand-in was asked for the path.</summary>
+        public static int Asked(string path)
+        {
+            lock (Site.Requests) return Site.Requests.Count(r => r == path);
+        }
+
         public static string Sessions => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sessions");
 
         /// <summary>The host's start; waits until the first page has loaded and the form is idle.</summary>

@@ -67,9 +67,9 @@ namespace Obsalin.Tests
             var browser = Get<WebView2Browser>(form, "Browser");
             string Visitor() => browser.WebView.ExecuteScriptAsync("document.getElementById('visitor').textContent").Result;
             var before = Visitor();
-            int visits = Harness.Site.Requests.Count(r => r == "/");
+            int visits = Asked("/");
             browser.NavigateToAsync(Url);
-            WaitUntil(() => Harness.Site.Requests.Count(r => r == "/") > visits, "the second visit");
+            WaitUntil(() => Asked("/") > visits, "the second visit");
             Assert.Equal(before, Visitor());
 
             string title = null;

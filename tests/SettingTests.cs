@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Obsalin.Controls;
 using Xunit;
@@ -62,10 +63,11 @@ namespace Obsalin.Tests
             WaitUntil(() => (browser = Get<WebView2Browser>(form, "Browser")) != old && browser.WebView.Source != null, "the new browser");
             Assert.True(old.IsDisposed);
 
+            int asked = Asked("/company/1001");
             var blocked = browser.NavigateAndWaitAsync(Url + "company/1001", 5000);
             WaitUntil(() => blocked.IsCompleted, "the blocked page");
             Assert.Equal("/", browser.WebView.Source.AbsolutePath);
-            Assert.DoesNotContain("/company/1001", Harness.Site.Requests);
+            Assert.Equal(asked, Asked("/company/1001"));
             var open = browser.NavigateAndWaitAsync(Url + "company/1002", 5000);
             WaitUntil(() => open.IsCompleted, "the open page");
             Assert.Equal("/company/1002", browser.WebView.Source.AbsolutePath);
