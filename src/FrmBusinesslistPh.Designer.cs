@@ -50,7 +50,7 @@ namespace Obsalin
         {
             components = new System.ComponentModel.Container();
             PanelTop = new Panel { Dock = DockStyle.Top, Height = 110 };
-            Split = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 560 };
+            Split = new SplitContainer { Dock = DockStyle.Fill };
             PanelBrowser = new Panel { Dock = DockStyle.Fill };
             TabGrids = new TabControl { Dock = DockStyle.Fill };
             TabLog = new TabPage("Log");
@@ -107,6 +107,7 @@ namespace Obsalin
             Load += FrmBusinesslistPh_Load;
 
             ClientSize = new Size(1100, 650);
+            Split.SplitterDistance = 600;
             Name = "FrmBusinesslistPh";
             Text = "Businesslist.ph";
         }

@@ -93,6 +93,7 @@ namespace Obsalin.Controls
             ReadOnly = true;
             AllowUserToAddRows = false;
             RowHeadersVisible = false;
+            AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             refresh.Tick += (s, e) =>
             {
                 if (!AdaPerubahan) return;
