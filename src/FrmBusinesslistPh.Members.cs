@@ -206,10 +206,12 @@ namespace Obsalin
             };
         }
 
-        /// <summary>The phone as PhoneFormat writes it: the part between its &lt; and &gt;, then the national number.</summary>
+        /// <summary>What PhoneFormat writes before the national number: the part between its &lt; and &gt;.</summary>
+        private string PhonePrefix => Session.Cfg.PhoneFormat.GetBetween("<", ">");
+
         private string FormatPhone(string phone)
         {
-            string prefix = Session.Cfg.PhoneFormat.GetBetween("<", ">");
+            string prefix = PhonePrefix;
             string digits = new string(phone.Where(char.IsDigit).ToArray());
             if (prefix == "" || digits == "") return phone;
             return prefix + (digits.StartsWith("63") ? digits.Substring(2) : digits.TrimStart('0'));
@@ -219,7 +221,7 @@ namespace Obsalin
         private bool IsPhoneKept(Lead lead)
         {
             if (Session.Cfg.IsSaveOnlyHasPhone && lead.Phone == "") return false;
-            string prefix = Session.Cfg.PhoneFormat.GetBetween("<", ">");
+            string prefix = PhonePrefix;
             var initials = Session.Cfg.FilterPhoneInitial.Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries)
                 .Select(p => p.Trim()).Where(p => p != "").ToList();
             return initials.Count == 0 || initials.Any(p => lead.Phone.StartsWith(prefix + p));
