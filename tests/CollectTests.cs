@@ -91,13 +91,16 @@ namespace Obsalin.Tests
         });
 
         [Fact]
-        public void StopEndsTheRunBeforeTheNextTarget() => Run(() =>
+        public void TheSaveTimerSavesWhileARunGoesAndStopEndsItBeforeTheNextTarget() => Run(() =>
         {
             var cfg = NoWait();
             cfg.IntervalDetailMin = cfg.IntervalDetailMax = 2;
             var form = Resume("6", Unfinished(cfg, "1001", "1002", "1003"), yes: true).FrmPlugin;
+            Get<Timer>(form, "timerSaveToDb").Interval = 50;
             Click(form, "BtnContinue");
-            WaitUntil(() => form.Session.Results.Count == 1, "the first company");
+            WaitUntil(() => PluginsRestApi.Read().Leads.Count == 1, "the save timer");
+            Assert.True(form.Session.IsProcessing);
+            Assert.Single(form.Session.Results);
             Assert.Equal(BaseConfig<TranslationTexts>.Current.Stop, Get<Button>(form, "BtnProses").Text);
             Click(form, "BtnProses");
             Assert.False(form.Session.IsProcessing);
