@@ -14,9 +14,7 @@ namespace Obsalin.Tests
         public void ChoosingACategoryOpensItsListPage() => Run(() =>
         {
             var form = Launch().FrmPlugin;
-            Get<ComboBox>(form, "Category").SelectedItem = "Restaurants";
-            var browser = Get<WebView2Browser>(form, "Browser");
-            WaitUntil(() => browser.WebView.Source?.AbsolutePath.EndsWith("restaurants") == true, "the category page");
+            OpenCategory(form, "Restaurants");
             Assert.Equal("Restaurants", form.Session.Category);
         });
 

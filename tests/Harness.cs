@@ -116,6 +116,15 @@ namespace Obsalin.Tests
             throw new MissingFieldException(name);
         }
 
+        /// <summary>Chooses the category and waits until the browser shows its list page.</summary>
+        public static Obsalin.Controls.WebView2Browser OpenCategory(FrmBusinesslistPh form, string category)
+        {
+            Get<ComboBox>(form, "Category").SelectedItem = category;
+            var browser = Get<Obsalin.Controls.WebView2Browser>(form, "Browser");
+            WaitUntil(() => browser.WebView.Source?.AbsolutePath.EndsWith(category.ToLower()) == true, "the list page");
+            return browser;
+        }
+
         public static void Click(object owner, string button) => Get<Button>(owner, button).PerformClick();
 
         public static void Check(FrmBusinesslistPh form, string listId) =>

@@ -10,14 +10,6 @@ namespace Obsalin.Tests
 {
     public class PartnerTests
     {
-        private static WebView2Browser OpenCategory(FrmBusinesslistPh form, string category)
-        {
-            Get<ComboBox>(form, "Category").SelectedItem = category;
-            var browser = Get<WebView2Browser>(form, "Browser");
-            WaitUntil(() => browser.WebView.Source?.AbsolutePath.EndsWith(category.ToLower()) == true, "the list page");
-            return browser;
-        }
-
         private static int Logged(FrmBusinesslistPh form, string text) => Get<GridView<Log>>(form, "Log").Datas.Count(l => l.Message.Contains(text));
 
         [Fact]
