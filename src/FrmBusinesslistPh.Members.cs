@@ -116,9 +116,9 @@ namespace Obsalin
 
         private void Browser_PageLoaded(object sender, CoreWebView2NavigationCompletedEventArgs e)
         {
+            StopWaitingIndicator();
             if (Session.IsProcessing) return;
             ApplyIdleState();
-            StopWaitingIndicator();
         }
 
         /// <summary>A run goes through the list pages from the one open now, then reads each company.</summary>

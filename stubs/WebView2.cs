@@ -1,7 +1,8 @@
 // Stand-in for Microsoft Edge WebView2 (Microsoft.Web.WebView2.WinForms / .Core), whose renderer
 // Linux lacks, and for WebView2.DevTools.Dom. Navigation is a real HTTP GET through AngleSharp's
 // loader, the DOM is AngleSharp's and scripts run through AngleSharp.Js. Resource filters block
-// the requests they match. The control shows the page's text instead of rendering it.
+// the requests they match, answering each with an empty page. The control shows the page's text
+// instead of rendering it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -76,23 +77,21 @@ namespace Microsoft.Web.WebView2.Core
             navigation?.Cancel();
             var cancel = navigation = new CancellationTokenSource();
             bool success = false;
-            if (!IsBlocked(uri))
+            try
             {
-                try
-                {
-                    var document = await context.OpenAsync(uri, cancel.Token);
-                    if (cancel.IsCancellationRequested) return;
-                    foreach (var script in scripts) document.ExecuteScript(script);
-                    Document = document;
-                    success = true;
-                }
-                catch (Exception) when (!cancel.IsCancellationRequested)
-                {
-                }
-                catch (Exception)
-                {
-                    return;
-                }
+                // A blocked request is answered with an empty response: an empty page at its address.
+                var document = await (IsBlocked(uri) ? context.OpenAsync(r => r.Address(uri), cancel.Token) : context.OpenAsync(uri, cancel.Token));
+                if (cancel.IsCancellationRequested) return;
+                foreach (var script in scripts) document.ExecuteScript(script);
+                Document = document;
+                success = true;
+            }
+            catch (Exception) when (!cancel.IsCancellationRequested)
+            {
+            }
+            catch (Exception)
+            {
+                return;
             }
             owner.OnNavigationCompleted(success);
         }

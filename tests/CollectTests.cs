@@ -76,6 +76,20 @@ namespace Obsalin.Tests
         });
 
         [Fact]
+        public void ContinueOverABlockedTargetSavesNoLeadForItAndStopsTheLoadingLabel() => Run(() =>
+        {
+            var cfg = NoWait();
+            cfg.FilterUrls = "*/company/1003*";
+            var form = Resume("8", Unfinished(cfg, "1001", "1003", "1002"), yes: true).FrmPlugin;
+            Click(form, "BtnContinue");
+            WaitUntil(() => !form.Session.IsProcessing, "the end of the run");
+            Assert.Equal(new[] { "1001:Adobo House", "1002:Sinigang Place" }, form.Session.Results.Select(r => r.CompanyId + ":" + r.Name));
+            Assert.Null(PluginsRestApi.GetLeadAsync("L1", "1003").Result.Value);
+            Assert.False(Get<Control>(form, "Waiting").Visible);
+            Assert.False(Get<Timer>(form, "TimerWaiting").Enabled);
+        });
+
+        [Fact]
         public void PhoneSettingsFormatAndFilterTheLeads() => Run(() =>
         {
             var cfg = NoWait();

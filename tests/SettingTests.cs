@@ -66,7 +66,8 @@ namespace Obsalin.Tests
             int asked = Asked("/company/1001");
             var blocked = browser.NavigateAndWaitAsync(Url + "company/1001", 5000);
             WaitUntil(() => blocked.IsCompleted, "the blocked page");
-            Assert.Equal("/", browser.WebView.Source.AbsolutePath);
+            Assert.Equal("/company/1001", browser.WebView.Source.AbsolutePath);
+            Assert.Equal("\"\"", browser.WebView.ExecuteScriptAsync("document.documentElement.textContent").Result);
             Assert.Equal(asked, Asked("/company/1001"));
             var open = browser.NavigateAndWaitAsync(Url + "company/1002", 5000);
             WaitUntil(() => open.IsCompleted, "the open page");
