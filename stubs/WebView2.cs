@@ -53,6 +53,7 @@ namespace Microsoft.Web.WebView2.Core
         internal CoreWebView2(Microsoft.Web.WebView2.WinForms.WebView2 owner)
         {
             this.owner = owner;
+            // The filter refuses blocked requests; a refused page opens empty at its address.
             var loader = new LoaderOptions { IsResourceLoadingEnabled = true, Filter = request => !IsBlocked(request.Address.Href) };
             context = BrowsingContext.New(Configuration.Default.WithDefaultLoader(loader).WithJs().With(CookieManager));
         }
@@ -79,8 +80,7 @@ namespace Microsoft.Web.WebView2.Core
             bool success = false;
             try
             {
-                // A blocked request is answered with an empty response: an empty page at its address.
-                var document = await (IsBlocked(uri) ? context.OpenAsync(r => r.Address(uri), cancel.Token) : context.OpenAsync(uri, cancel.Token));
+                var document = await context.OpenAsync(uri, cancel.Token);
                 if (cancel.IsCancellationRequested) return;
                 foreach (var script in scripts) document.ExecuteScript(script);
                 Document = document;
