@@ -77,7 +77,7 @@ namespace Obsalin
 
                 if (filter != filterbaru)
                 {
-                    Driver?.DisposeAsync();
+                    if (Driver is not null) await Driver.DisposeAsync();
                     Browser?.DisposeBrowser();
                     SetupBrowser();
                     await Browser.InitBrowser();

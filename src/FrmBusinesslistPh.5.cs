@@ -5,6 +5,7 @@ using Sunny.UI;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using WebView2.DevTools.Dom;
 namespace Obsalin
@@ -56,7 +57,7 @@ namespace Obsalin
             int Step = -1;
             try
             {
-                this.Invoke(new Action(async () =>
+                await (Task)this.Invoke(new Func<Task>(async () =>
                 {
 
                     var guidResult = await WebView2Helper.EvalScriptFuncAsync($"return getSource2()");

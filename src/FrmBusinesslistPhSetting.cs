@@ -124,6 +124,8 @@ namespace Obsalin
             catch (Exception ex)
             {
                 App.Debug($"Point = {point}, Error: {ex.Message}");
+                ShowWarningDialog(ex.Message);
+                DialogResult = DialogResult.None;
             }
         }
 

@@ -89,7 +89,9 @@ namespace Sunny.UI
         }
     }
 
-    /// <summary>A dialog with OK and Cancel at its foot; IsOK tells which closed it.</summary>
+    /// <summary>A dialog with OK and Cancel at its foot; IsOK tells which closed it. As on Windows, an OK
+    /// handler that sets DialogResult back to None keeps the dialog open: Mono closes a modal form as soon
+    /// as its result is set, so OK sets this form's own result and closes after the form's handlers.</summary>
     public class UIEditForm : UIForm
     {
         protected UIButton btnOK = new UIButton { Name = "btnOK", Text = "OK" };
@@ -97,6 +99,8 @@ namespace Sunny.UI
         protected Panel pnlBtm = new Panel { Dock = DockStyle.Bottom, Height = 45 };
 
         public bool IsOK { get; private set; }
+
+        public new DialogResult DialogResult { get; set; }
 
         public UIEditForm()
         {
@@ -106,8 +110,19 @@ namespace Sunny.UI
             pnlBtm.Controls.Add(btnCancel);
             Controls.Add(pnlBtm);
             StartPosition = FormStartPosition.CenterScreen;
-            btnOK.Click += (s, e) => { IsOK = true; DialogResult = DialogResult.OK; };
-            btnCancel.Click += (s, e) => DialogResult = DialogResult.Cancel;
+            btnOK.Click += (s, e) => DialogResult = DialogResult.OK;
+            btnCancel.Click += (s, e) => base.DialogResult = DialogResult.Cancel;
+        }
+
+        /// <summary>Adds the closing OK handler after those of the form's own.</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            btnOK.Click += (s, a) =>
+            {
+                IsOK = DialogResult == DialogResult.OK;
+                if (IsOK) base.DialogResult = DialogResult.OK;
+            };
+            base.OnLoad(e);
         }
 
         /// <summary>Applies the style's colours to the form.</summary>

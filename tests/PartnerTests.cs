@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Obsalin.Controls;
@@ -40,6 +41,16 @@ namespace Obsalin.Tests
             WaitUntil(() => browser.WebView.Source.AbsolutePath == "/member-1005", "the member page");
             WaitUntil(() => PluginsRestApi.Read().Leads.Count == 1, "the saved lead");
             Assert.Equal("1006", PluginsRestApi.Read().Leads.Single().Lead.CompanyId);
+        });
+
+        [Fact]
+        public void AFailingLeadApiIsLogged() => Run(() =>
+        {
+            var form = Launch().FrmPlugin;
+            OpenCategory(form, "Restaurants");
+            File.WriteAllText(PluginsRestApi.StoreFile, "{");
+            Click(form, "LeadButton");
+            WaitUntil(() => Logged(form, "LeadSearch[-1]:") == 1, "the logged failure");
         });
 
         [Fact]

@@ -75,11 +75,18 @@ namespace Obsalin.Tests
         });
 
         [Fact]
-        public void AnIntervalThatIsNoNumberGoesToTheDebugOutput() => Run(() =>
+        public void AnIntervalThatIsNoNumberIsShownAndTheDialogStaysOpenUntilItIsMended() => Run(() =>
         {
             File.Delete(App.DebugFile);
-            Settings(Launch().FrmPlugin, d => Set(d, "IntervalNextPageMin", "soon"));
-            Assert.Contains("Point = 3, Error:", File.ReadAllText(App.DebugFile));
+            var form = Launch().FrmPlugin;
+            string warning = null;
+            var open = false;
+            WhenShown<Sunny.UI.UIMessageForm>(m => { warning = m.Controls.OfType<Label>().Single().Text; m.BtnOK.PerformClick(); });
+            Settings(form, d => { Set(d, "IntervalNextPageMin", "soon"); Click(d, "btnOK"); open = d.Visible; Set(d, "IntervalNextPageMin", "3"); });
+            Assert.True(open);
+            Assert.NotNull(warning);
+            Assert.Contains($"Point = 3, Error: {warning}", File.ReadAllText(App.DebugFile));
+            Assert.Equal(3, form.Session.Cfg.IntervalNextPageMin);
         });
     }
 }
