@@ -98,7 +98,7 @@ namespace Sunny.UI
         protected UIButton btnCancel = new UIButton { Name = "btnCancel", Text = "Cancel" };
         protected Panel pnlBtm = new Panel { Dock = DockStyle.Bottom, Height = 45 };
 
-        public bool IsOK { get; private set; }
+        public bool IsOK => base.DialogResult == DialogResult.OK;
 
         public new DialogResult DialogResult { get; set; }
 
@@ -117,11 +117,7 @@ namespace Sunny.UI
         /// <summary>Adds the closing OK handler after those of the form's own.</summary>
         protected override void OnLoad(EventArgs e)
         {
-            btnOK.Click += (s, a) =>
-            {
-                IsOK = DialogResult == DialogResult.OK;
-                if (IsOK) base.DialogResult = DialogResult.OK;
-            };
+            btnOK.Click += (s, a) => { if (DialogResult == DialogResult.OK) base.DialogResult = DialogResult.OK; };
             base.OnLoad(e);
         }
 
