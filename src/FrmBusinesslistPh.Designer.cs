@@ -31,7 +31,7 @@ namespace Obsalin
         private UISymbolButton BtnExportToExcel;
         private UILinkLabel LinkLabelSetting;
         private UIButton LeadButton;
-        private UIButton UIButton1;
+        private UIButton BtnRelogin;
         private UIProcessBar Progres;
         private UILabel Waiting;
         private GridView<Log> Log;
@@ -72,7 +72,7 @@ namespace Obsalin
             BtnExportToExcel = new UISymbolButton { Name = "BtnExportToExcel", Text = "Excel", Location = new Point(372, 72), Width = 70, Visible = false };
             LinkLabelSetting = new UILinkLabel { Name = "LinkLabelSetting", Text = "Settings", Location = new Point(460, 76), AutoSize = true };
             LeadButton = new UIButton { Name = "LeadButton", Text = "Partner leads", Location = new Point(550, 72), Width = 110 };
-            UIButton1 = new UIButton { Name = "UIButton1", Text = "Re-login", Location = new Point(666, 72), Width = 80 };
+            BtnRelogin = new UIButton { Name = "BtnRelogin", Text = "Re-login", Location = new Point(666, 72), Width = 80 };
             Progres = new UIProcessBar { Name = "Progres", Location = new Point(760, 76), Width = 150, Visible = false };
             Waiting = new UILabel { Name = "Waiting", Text = "Loading", Location = new Point(920, 76), AutoSize = true };
             Log = new GridView<Log> { Name = "Log", Dock = DockStyle.Fill };
@@ -84,7 +84,7 @@ namespace Obsalin
             LimitResults.Items.AddRange(new object[] { "10", "50", "100", "500", "∞" });
             PanelTop.Controls.AddRange(new Control[] { LblCategory, Category, LblLimitResults, LimitResults, LblSaveToList, SaveToList,
                 BtnAddList, BtnRefreshList, IsDebug, IsLoadImages, BtnProses, BtnContinue, BtnOtherOptions, BtnActions,
-                BtnExportToExcel, LinkLabelSetting, LeadButton, UIButton1, Progres, Waiting });
+                BtnExportToExcel, LinkLabelSetting, LeadButton, BtnRelogin, Progres, Waiting });
             TabLog.Controls.Add(Log);
             TabResult.Controls.Add(Result);
             TabGrids.TabPages.Add(TabLog);
@@ -100,7 +100,7 @@ namespace Obsalin
             BtnRefreshList.Click += BtnRefreshList_Click;
             LinkLabelSetting.LinkClicked += LinkLabelSetting_LinkClicked;
             LeadButton.Click += LeadButton_Click;
-            UIButton1.Click += UIButton1_ClickAsync;
+            BtnRelogin.Click += BtnRelogin_ClickAsync;
             TimerWaiting.Tick += TimerWaiting_Tick;
             timerSaveSetting.Tick += timerSaveSetting_Tick;
             timerSaveToDb.Tick += timerSaveToDb_Tick;

@@ -30,7 +30,7 @@ namespace Obsalin
             {
                 stepIndex = 1;
                 Session.LastProcess = Module1.SERT("", 293263109);
-                LstStr.Clear();
+                ListItemHtmls.Clear();
                 stepIndex = 2;
                 HtmlElement[] firstBatch = await WebView2Helper.WaitElementsSafe(Driver, Module1.SERT("㱳㱘㱪㱹㱼㱳㱘㱶㱄㱨㱻㱷㱘㱱㱷㱿㱳㱘㱦㱬㱭㱰㱮㱭㱈㱯㱰㱷", 989084206), false, Browser.Cfg.DefaultTimeout);
                 if (firstBatch.Length > 0)
@@ -40,20 +40,20 @@ namespace Obsalin
                         string outerHtml = await ((Element)currentElement).GetOuterHtmlAsync();
                         if (!string.IsNullOrEmpty(outerHtml))
                         {
-                            LstStr.Add(outerHtml);
+                            ListItemHtmls.Add(outerHtml);
                             collected.Add(currentElement);
                         }
                     }
                 }
-                HtmlElement[] firstBatchCopy = await WebView2Helper.WaitElementsSafe(Driver, Module1.SERT("ꙫꙦꙹꙔꙦꙫ\uA632ꙣꙦ꙼ꙻꙦꙡꙨ꙼Ꙓ\uA62F\uA631\uA62FꙫꙦꙹꙔꙬꙣꙮ꙼꙼\uA632꘨ꙬꙠꙢꙿꙮꙡꙶ\uA62FꙨꙐ\uA63F꘨Ꙓ", 346072591), false, Browser.Cfg.DefaultTimeout);
-                if (firstBatchCopy.Length > 0)
+                HtmlElement[] secondBatch = await WebView2Helper.WaitElementsSafe(Driver, Module1.SERT("ꙫꙦꙹꙔꙦꙫ\uA632ꙣꙦ꙼ꙻꙦꙡꙨ꙼Ꙓ\uA62F\uA631\uA62FꙫꙦꙹꙔꙬꙣꙮ꙼꙼\uA632꘨ꙬꙠꙢꙿꙮꙡꙶ\uA62FꙨꙐ\uA63F꘨Ꙓ", 346072591), false, Browser.Cfg.DefaultTimeout);
+                if (secondBatch.Length > 0)
                 {
-                    foreach (HtmlElement currentSecondElement in firstBatchCopy)
+                    foreach (HtmlElement currentSecondElement in secondBatch)
                     {
                         string secondOuterHtml = await ((Element)currentSecondElement).GetOuterHtmlAsync();
                         if (!string.IsNullOrEmpty(secondOuterHtml))
                         {
-                            LstStr.Add(secondOuterHtml);
+                            ListItemHtmls.Add(secondOuterHtml);
                             collected.Add(currentSecondElement);
                         }
                     }
@@ -75,7 +75,7 @@ namespace Obsalin
                     }
                     stepIndex = 6;
                     string elementText = "";
-                    string htmlSource = LstStr[strIndex];
+                    string htmlSource = ListItemHtmls[strIndex];
                     IHtmlDocument parsedDocument = Parser.ParseDocument(htmlSource);
                     strIndex++;
                     stepIndex = 7;
@@ -93,11 +93,11 @@ namespace Obsalin
                         stepIndex = 10;
                         if (!string.IsNullOrEmpty(elementText))
                         {
-                            ExtIdFilter lead = new ExtIdFilter();
-                            lead.ExtId = StringHelper.GetBetween(targetUrl, Module1.SERT("", 1689141189), Module1.SERT("蹇", 1957793384));
-                            if (Session.Targets.Where(lead.MatchesExtId).Count() == 0)
+                            ExtIdFilter idFilter = new ExtIdFilter();
+                            idFilter.ExtId = StringHelper.GetBetween(targetUrl, Module1.SERT("", 1689141189), Module1.SERT("蹇", 1957793384));
+                            if (Session.Targets.Where(idFilter.MatchesExtId).Count() == 0)
                             {
-                                Session.Targets.Add(new LeadTarget(lead.ExtId, elementText, targetUrl, ToolCode, Session.SearchKeyword));
+                                Session.Targets.Add(new LeadTarget(idFilter.ExtId, elementText, targetUrl, ToolCode, Session.SearchKeyword));
                             }
                         }
                     }

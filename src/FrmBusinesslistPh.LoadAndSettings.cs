@@ -18,8 +18,8 @@ namespace Obsalin
             if (IsLastSessionNotCompleted)
             {
                 IsLastSessionNotCompleted = false;
-                var aks = ShowAskDialog("", Sunny.UI.BaseConfig<TranslationTexts>.Current.SessionNotCompleted.Replace("[MODUL]", this.ToolName), Sunny.UI.UIStyle.Orange, true);
-                if (aks)
+                var isContinue = ShowAskDialog("", Sunny.UI.BaseConfig<TranslationTexts>.Current.SessionNotCompleted.Replace("[MODUL]", this.ToolName), Sunny.UI.UIStyle.Orange, true);
+                if (isContinue)
                 {
                     BtnContinue.Visible = true;
                     Log.Datas = Session.Logs;

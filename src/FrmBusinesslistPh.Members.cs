@@ -27,7 +27,7 @@ namespace Obsalin
         private WebView2Browser Browser;
         private WebView2DevToolsContext Driver;
         private readonly HtmlParser Parser = new HtmlParser();
-        private readonly List<string> LstStr = new List<string>();
+        private readonly List<string> ListItemHtmls = new List<string>();
         private readonly HashSet<Lead> SavedResults = new HashSet<Lead>();
         private DateTime LastSaved;
         private static readonly Random Random = new Random();

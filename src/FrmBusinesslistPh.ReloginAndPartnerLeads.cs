@@ -13,7 +13,7 @@ namespace Obsalin
     public partial class FrmBusinesslistPh : FrmWithCallBack
     {
         #region 登录 
-        private async void UIButton1_ClickAsync(object sender, EventArgs e)
+        private async void BtnRelogin_ClickAsync(object sender, EventArgs e)
         {
             if (ShowAskDialog(PluginsRestApi.CurrentUserId, "重新登录将清理缓存数据，确认继续吗？", UIStyle.Orange, false))
             {
@@ -54,16 +54,16 @@ namespace Obsalin
         /// </summary>
         private async void LeadSearch()
         {
-            int Step = -1;
+            int step = -1;
             try
             {
                 await (Task)this.Invoke(new Func<Task>(async () =>
                 {
 
-                    var guidResult = await WebView2Helper.EvalScriptFuncAsync($"return getSource2()");
-                    if (!string.IsNullOrEmpty(guidResult))
+                    var leadsJson = await WebView2Helper.EvalScriptFuncAsync($"return getSource2()");
+                    if (!string.IsNullOrEmpty(leadsJson))
                     {
-                        List<Lead> lstInfo = JsonHelper.Deserialize<List<Lead>>(guidResult);
+                        List<Lead> lstInfo = JsonHelper.Deserialize<List<Lead>>(leadsJson);
                         //保存数据
                         var getPluginSetting = await PluginsRestApi.GetPluginsettingAsync("PHSID");
                         var msg = "";
@@ -129,7 +129,7 @@ namespace Obsalin
             catch (Exception ex)
             {
 
-                this.AddLog($"LeadSearch[{Step}]:{ex.Message}");
+                this.AddLog($"LeadSearch[{step}]:{ex.Message}");
             }
 
         }

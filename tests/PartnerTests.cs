@@ -77,7 +77,7 @@ namespace Obsalin.Tests
 
             string title = null;
             WhenShown<UIMessageForm>(d => { title = d.Text; d.BtnOK.PerformClick(); });
-            Click(form, "UIButton1");
+            Click(form, "BtnRelogin");
             WaitUntil(() => Visitor() != before, "the page opened again");
             Assert.Equal("user-7", title);
             Assert.Contains(Application.OpenForms.Cast<Form>(), f => f.Controls.OfType<Label>().Any(l => l.Text == BaseConfig<TranslationTexts>.Current.Successfully));
