@@ -9,7 +9,7 @@ namespace Obsalin
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
-            Tab1 = new UITabControl { Name = "Tab1", Dock = DockStyle.Fill };
+            TabSettings = new UITabControl { Name = "TabSettings", Dock = DockStyle.Fill };
             TabOptions = new TabPage { Name = "TabOptions" };
             TabFilters = new TabPage { Name = "TabFilters" };
             LblLogin = new UILabel { Name = "LblLogin", Location = new Point(10, 10), AutoSize = true };
@@ -27,17 +27,17 @@ namespace Obsalin
             LblInterval = new UILabel { Name = "LblInterval", Location = new Point(10, 290), AutoSize = true };
             LblIntervalList = new UILabel { Name = "LblIntervalList", Location = new Point(20, 318), Size = new Size(90, 20) };
             IntervalListMin = new UITextBox { Name = "IntervalListMin", Location = new Point(120, 315), Width = 50 };
-            uiLabel11 = new UILabel { Name = "uiLabel11", Text = "-", Location = new Point(175, 318), Size = new Size(12, 20) };
+            LblIntervalListTo = new UILabel { Name = "LblIntervalListTo", Text = "-", Location = new Point(175, 318), Size = new Size(12, 20) };
             IntervalListMax = new UITextBox { Name = "IntervalListMax", Location = new Point(190, 315), Width = 50 };
             LblSecond1 = new UILabel { Name = "LblSecond1", Location = new Point(250, 318), AutoSize = true };
             LblIntervalNextPage = new UILabel { Name = "LblIntervalNextPage", Location = new Point(20, 346), Size = new Size(90, 20) };
             IntervalNextPageMin = new UITextBox { Name = "IntervalNextPageMin", Location = new Point(120, 343), Width = 50 };
-            uiLabel7 = new UILabel { Name = "uiLabel7", Text = "-", Location = new Point(175, 346), Size = new Size(12, 20) };
+            LblIntervalNextPageTo = new UILabel { Name = "LblIntervalNextPageTo", Text = "-", Location = new Point(175, 346), Size = new Size(12, 20) };
             IntervalNextPageMax = new UITextBox { Name = "IntervalNextPageMax", Location = new Point(190, 343), Width = 50 };
             LblSecond2 = new UILabel { Name = "LblSecond2", Location = new Point(250, 346), AutoSize = true };
             LblIntervalDetail = new UILabel { Name = "LblIntervalDetail", Location = new Point(20, 374), Size = new Size(90, 20) };
             IntervalDetailMin = new UITextBox { Name = "IntervalDetailMin", Location = new Point(120, 371), Width = 50 };
-            uiLabel1 = new UILabel { Name = "uiLabel1", Text = "-", Location = new Point(175, 374), Size = new Size(12, 20) };
+            LblIntervalDetailTo = new UILabel { Name = "LblIntervalDetailTo", Text = "-", Location = new Point(175, 374), Size = new Size(12, 20) };
             IntervalDetailMax = new UITextBox { Name = "IntervalDetailMax", Location = new Point(190, 371), Width = 50 };
             LblSecond3 = new UILabel { Name = "LblSecond3", Location = new Point(250, 374), AutoSize = true };
             BtnReset = new UISymbolButton { Name = "BtnReset", Location = new Point(20, 410), Width = 150 };
@@ -47,21 +47,21 @@ namespace Obsalin
             PhoneFormat.Items.AddRange(new object[] { "International <+63>", "Local <0>" });
             TabOptions.Controls.AddRange(new Control[] { LblLogin, LblUsername, Username, LblPassword, Password, LblOptions,
                 IsSaveOnlyHasPhone, LblPhoneFormat, PhoneFormat, LblFilterPhoneInitial, FilterPhoneInitial, FilterPhoneInitialInfo,
-                LblInterval, LblIntervalList, IntervalListMin, uiLabel11, IntervalListMax, LblSecond1, LblIntervalNextPage,
-                IntervalNextPageMin, uiLabel7, IntervalNextPageMax, LblSecond2, LblIntervalDetail, IntervalDetailMin, uiLabel1,
+                LblInterval, LblIntervalList, IntervalListMin, LblIntervalListTo, IntervalListMax, LblSecond1, LblIntervalNextPage,
+                IntervalNextPageMin, LblIntervalNextPageTo, IntervalNextPageMax, LblSecond2, LblIntervalDetail, IntervalDetailMin, LblIntervalDetailTo,
                 IntervalDetailMax, LblSecond3, BtnReset });
             TabFilters.Controls.AddRange(new Control[] { LblFilterUrls, FilterUrls });
-            Tab1.TabPages.Add(TabOptions);
-            Tab1.TabPages.Add(TabFilters);
-            Controls.Add(Tab1);
-            Tab1.BringToFront();
+            TabSettings.TabPages.Add(TabOptions);
+            TabSettings.TabPages.Add(TabFilters);
+            Controls.Add(TabSettings);
+            TabSettings.BringToFront();
 
             PhoneFormat.SelectedIndexChanged += PhoneFormat_SelectedIndexChanged;
             IsSaveOnlyHasPhone.CheckedChanged += IsSaveOnlyHasPhone_CheckedChanged;
             FilterPhoneInitial.TextChanged += FilterPhoneInitial_TextChanged;
             BtnReset.Click += BtnReset_Click;
             btnOK.Click += btnOK_Click;
-            Load += FrmInstagramSetting_Load;
+            Load += FrmBusinesslistPhSetting_Load;
 
             ClientSize = new Size(530, 520);
             Name = "FrmBusinesslistPhSetting";

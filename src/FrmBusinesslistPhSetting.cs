@@ -9,10 +9,10 @@ namespace Obsalin
     public partial class FrmBusinesslistPhSetting : UIEditForm
     {
         private AppSession Session;
-        private bool SdhInit = false;
+        private bool IsLoaded = false;
 
         private System.ComponentModel.IContainer components = null;
-        private UITabControl Tab1;
+        private UITabControl TabSettings;
         private TabPage TabOptions;
         private TabPage TabFilters;
         private UITextBox FilterUrls;
@@ -20,14 +20,14 @@ namespace Obsalin
         private UILabel LblSecond1;
         private UITextBox IntervalListMin;
         private UILabel LblIntervalList;
-        private UILabel uiLabel11;
+        private UILabel LblIntervalListTo;
         private UITextBox IntervalListMax;
-        private UILabel uiLabel7;
+        private UILabel LblIntervalNextPageTo;
         private UITextBox IntervalNextPageMax;
         private UILabel LblSecond2;
         private UITextBox IntervalNextPageMin;
         private UILabel LblIntervalNextPage;
-        private UILabel uiLabel1;
+        private UILabel LblIntervalDetailTo;
         private UITextBox IntervalDetailMax;
         private UILabel LblSecond3;
         private UITextBox IntervalDetailMin;
@@ -67,13 +67,13 @@ namespace Obsalin
         {
             Session.Cfg.PhoneFormat = PhoneFormat.Text;
 
-            if (SdhInit) SetFilterPhoneInitial();
+            if (IsLoaded) SetFilterPhoneInitial();
         }
 
-        private void FrmInstagramSetting_Load(object sender, EventArgs e)
+        private void FrmBusinesslistPhSetting_Load(object sender, EventArgs e)
         {
             SetCfg(Session.Cfg);
-            SdhInit = true;
+            IsLoaded = true;
 
             SetFilterPhoneInitial();
         }
@@ -131,7 +131,7 @@ namespace Obsalin
 
         private void FilterPhoneInitial_TextChanged(object sender, EventArgs e)
         {
-            if (SdhInit) SetFilterPhoneInitial();
+            if (IsLoaded) SetFilterPhoneInitial();
         }
 
         public void SetCfg(AppSettings cfg)
@@ -178,7 +178,7 @@ namespace Obsalin
 
         public void SetFilterPhoneInitial()
         {
-            string s = "Выбранные телефоны: ";
+            string info = "Выбранные телефоны: ";
 
             try
             {
@@ -187,17 +187,17 @@ namespace Obsalin
 
                 if (!string.IsNullOrEmpty(PhoneFormat.Text) && !string.IsNullOrEmpty(FilterPhoneInitial.Text))
                 {
-                    string s1 = PhoneFormat.Text.GetBetween("<", ">");
+                    string prefix = PhoneFormat.Text.GetBetween("<", ">");
 
                     if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
                     {
-                        string[] sss = FilterPhoneInitial.Text.Split(Environment.NewLine, StringSplitOptions.None);
+                        string[] initials = FilterPhoneInitial.Text.Split(Environment.NewLine, StringSplitOptions.None);
                         List<string> filteredList = new List<string>();
-                        foreach (var p in sss)
+                        foreach (var p in initials)
                         {
-                            filteredList.Add(s1 + p + "</a>");
+                            filteredList.Add(prefix + p + "</a>");
                         }
-                        s = string.Join("<br>", filteredList);
+                        info = string.Join("<br>", filteredList);
                     }
                 }
             }
@@ -206,7 +206,7 @@ namespace Obsalin
                 App.Debug($"Error: {ex.Message}");
             }
 
-            FilterPhoneInitialInfo.Text = s + "<br>" + Sunny.UI.BaseConfig<TranslationTexts>.Current.PhoneInitial;
+            FilterPhoneInitialInfo.Text = info + "<br>" + Sunny.UI.BaseConfig<TranslationTexts>.Current.PhoneInitial;
         }
 
         protected override void Dispose(bool disposing)
