@@ -37,7 +37,7 @@ namespace Obsalin
                 {
                     foreach (HtmlElement currentElement in firstBatch)
                     {
-                        string outerHtml = await ((Element)currentElement).GetOuterHtmlAsync();
+                        string outerHtml = await currentElement.GetOuterHtmlAsync();
                         if (!string.IsNullOrEmpty(outerHtml))
                         {
                             ListItemHtmls.Add(outerHtml);
@@ -50,7 +50,7 @@ namespace Obsalin
                 {
                     foreach (HtmlElement currentSecondElement in secondBatch)
                     {
-                        string secondOuterHtml = await ((Element)currentSecondElement).GetOuterHtmlAsync();
+                        string secondOuterHtml = await currentSecondElement.GetOuterHtmlAsync();
                         if (!string.IsNullOrEmpty(secondOuterHtml))
                         {
                             ListItemHtmls.Add(secondOuterHtml);
@@ -79,13 +79,13 @@ namespace Obsalin
                     IHtmlDocument parsedDocument = Parser.ParseDocument(htmlSource);
                     strIndex++;
                     stepIndex = 7;
-                    IHtmlCollection<IElement> tagElements = ((IDocument)parsedDocument).GetElementsByTagName(Module1.SERT("桜", 299788349));
+                    IHtmlCollection<IElement> tagElements = parsedDocument.GetElementsByTagName(Module1.SERT("桜", 299788349));
                     if (tagElements.Length > 0)
                     {
                         stepIndex = 8;
                         string targetUrl = UrlUtama + tagElements[0].GetAttribute(Module1.SERT("㱪㱺㱴", 881121404));
                         stepIndex = 9;
-                        Element matchedElement = await ((Element)targetElement).QuerySelectorAsync(Module1.SERT("㱒㱌㱎㱇㱏㱑㱎㱇㱚㱍㱜㱏㱌㱝㱎㱇㱏㱑㱎", 203576484));
+                        Element matchedElement = await targetElement.QuerySelectorAsync(Module1.SERT("㱒㱌㱎㱇㱏㱑㱎㱇㱚㱍㱜㱏㱌㱝㱎㱇㱏㱑㱎", 203576484));
                         if (matchedElement != null)
                         {
                             elementText = await WebView2Helper.GetText(matchedElement, "");

@@ -83,7 +83,6 @@ namespace Obsalin
                     await Browser.InitBrowser();
 
                 }
-                filterbaru = null;
             }
             frmSetting.Dispose();
         }

@@ -77,11 +77,11 @@ namespace Obsalin
 
                 i = 4;
 
-                Session.LastProcess = $"";
+                Session.LastProcess = "";
 
-                AddLog(BaseConfig<TranslationTexts>.Current.Starting, $"MAIN", true);
+                AddLog(BaseConfig<TranslationTexts>.Current.Starting, "MAIN", true);
 
-                FrmMenu.CheckUpdateAccount(Account, $"Business");
+                FrmMenu.CheckUpdateAccount(Account, "Business");
 
                 Log.ClearData();
                 Result.ClearData();
@@ -109,7 +109,7 @@ namespace Obsalin
                 BtnOtherOptions.Enabled = false;
                 BtnActions.Enabled = false;
                 Progres.Visible = false;
-                BtnExportToExcel.Visible = (Result.Datas.Count > 0) ? true : false;
+                BtnExportToExcel.Visible = Result.Datas.Count > 0;
                 Session.Page = 1;
                 Session.ScrollKe = 1;
 

@@ -25,7 +25,7 @@ namespace Obsalin
                     await Browser.NavigateToAsync(logoutUrl);
 
                 }
-            };
+            }
         }
         #endregion 
 
@@ -60,7 +60,7 @@ namespace Obsalin
                 await (Task)this.Invoke(new Func<Task>(async () =>
                 {
 
-                    var leadsJson = await WebView2Helper.EvalScriptFuncAsync($"return getSource2()");
+                    var leadsJson = await WebView2Helper.EvalScriptFuncAsync("return getSource2()");
                     if (!string.IsNullOrEmpty(leadsJson))
                     {
                         List<Lead> lstInfo = JsonHelper.Deserialize<List<Lead>>(leadsJson);
@@ -103,7 +103,7 @@ namespace Obsalin
 
                                 }
 
-                                AddLog(msg, $"合作伙伴Business List 采集");
+                                AddLog(msg, "合作伙伴Business List 采集");
 
 
                             }
